@@ -116,6 +116,18 @@ public class GameTests
         Assert.True(missile.position.y > 0);
         Run("frames 100");
         Assert.Equal(0, Count("dualBlast(Clone)") + Count("smallMissile(Clone)"));
+
+        //A shot keeps its launch heading while the ship turns, and slows as the ship turns away from it
+        Run("key Vertical 1", "frames 60", "key Vertical 0", "key Fire 1", "frames 1", "key Fire 0");
+        missile = Place("smallMissile(Clone)");
+        float y = missile.position.y;
+        Run("frames 5");
+        float ahead = missile.position.y - y;
+        Run("key Horizontal 1", "frames 30", "key Horizontal 0");
+        y = missile.position.y;
+        Run("frames 5");
+        Assert.Equal(0, missile.position.x, 4);
+        Assert.True(missile.position.y - y < ahead);
     }
 
     [Fact]

@@ -16,7 +16,7 @@ public class projectileMovement : MonoBehaviour
 	private float 		rotation;
 	private int			relativeSpeed;
 	private int 		rotationDifference;
-	private int			floatRotation;
+	private float		floatRotation;
 	private float		playerRotation;
 	private int			overallSpeed;
 	
@@ -53,14 +53,14 @@ public class projectileMovement : MonoBehaviour
 			}
 		}
 
-		floatRotation = (int)(1 - Mathf.Abs(rotationDifference/180));
+		floatRotation = 1 - Mathf.Abs(rotationDifference/180f);
 		relativeSpeed = (int)(overallSpeed * floatRotation + Speed);
 		
 		//Always move the objects proportionate to the player's speed and rotation
 		if(gameObject.name == "streamLaser(Clone)") {
-			transform.Translate(PlayerObject.transform.up * relativeSpeed * Time.deltaTime);
+			transform.Translate(Vector3.up * relativeSpeed * Time.deltaTime);
 		}else {
-			transform.Translate(PlayerObject.transform.up * relativeSpeed * Time.deltaTime);
+			transform.Translate(Vector3.up * relativeSpeed * Time.deltaTime);
 		}
 	}
 
