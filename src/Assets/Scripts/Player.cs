@@ -35,31 +35,31 @@ public class Player : MonoBehaviour
         Quaternion rotation = Quaternion.Euler(0, 0, 4);
         Quaternion rotation2 = Quaternion.Euler(0, 0, -4);
     }
-    public void OnTriggerEnter2D(Collider2D temp)
+    public void OnTriggerEnter2D(Collider2D other)
     {
-        if(temp.gameObject.tag == "Ore")
+        if(other.gameObject.tag == "Ore")
         {
-            if(temp.gameObject.name == "copperOre(Clone)")
+            if(other.gameObject.name == "copperOre(Clone)")
                 Copper += 1;
-            if(temp.gameObject.name == "silverOre(Clone)")
+            if(other.gameObject.name == "silverOre(Clone)")
                 Silver += 1;
-            if(temp.gameObject.name == "goldOre(Clone)")
+            if(other.gameObject.name == "goldOre(Clone)")
                 Gold += 1;
-            if(temp.gameObject.name == "diamondOre(Clone)")
+            if(other.gameObject.name == "diamondOre(Clone)")
                 Diamond += 1;
-		    if(temp.gameObject.name == "uraniumOre(Clone)")
+		    if(other.gameObject.name == "uraniumOre(Clone)")
                 Uranium += 1;
-            if(temp.gameObject.name == "siliconOre(Clone)")
+            if(other.gameObject.name == "siliconOre(Clone)")
                 Silicon += 1;
-		    if(temp.gameObject.name == "crystalOre(Clone)")
+		    if(other.gameObject.name == "crystalOre(Clone)")
                 Crystal += 1;
-		    if(temp.gameObject.name == "magnesiumOre(Clone)")
+		    if(other.gameObject.name == "magnesiumOre(Clone)")
                 Magnesium += 1;
-		    if(temp.gameObject.name == "fluoriteOre(Clone)")
+		    if(other.gameObject.name == "fluoriteOre(Clone)")
                 Fluorite += 1;
 
 
-            Destroy(temp.gameObject);
+            Destroy(other.gameObject);
         }
 
     }

@@ -32,10 +32,10 @@ public class particleDestroy : MonoBehaviour
     int spawn, smallParticleCount, mediumParticleCount, largeParticleCount;
 
     //Check for collision between objects
-    public void OnTriggerEnter2D(Collider2D temp)
+    public void OnTriggerEnter2D(Collider2D other)
     {
-        direction = temp.transform;
-        if (temp.gameObject.tag == "Projectile" || temp.gameObject.tag == "Player")
+        direction = other.transform;
+        if (other.gameObject.tag == "Projectile" || other.gameObject.tag == "Player")
         {
             //If Asteroid type is small
             if( this.name == "smallAsteroid(Clone)")
@@ -94,10 +94,10 @@ public class particleDestroy : MonoBehaviour
                 }
             }
             
-            if (temp.gameObject.name == "playerShip")
+            if (other.gameObject.name == "playerShip")
                 PlayerDestruction();
 
-            Destroy(temp.gameObject);
+            Destroy(other.gameObject);
 
             
         }

@@ -16,9 +16,9 @@ public class oreSpawn : MonoBehaviour
 
 	private UnityEngine.Random		rand;
 	
-	public virtual void OnTriggerEnter2D(Collider2D temp) 
+	public virtual void OnTriggerEnter2D(Collider2D other) 
 	{	//If shot by projectiles, break and spawn an ore
-		if(temp.gameObject.tag == "Projectile") {
+		if(other.gameObject.tag == "Projectile") {
 			float random = UnityEngine.Random.Range(1f, 100f);
 			
 			if(random <= 40) {

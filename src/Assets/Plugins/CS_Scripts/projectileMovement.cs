@@ -64,12 +64,12 @@ public class projectileMovement : MonoBehaviour
 		}
 	}
 
-	public virtual void OnTriggerEnter2D(Collider2D temp) 
+	public virtual void OnTriggerEnter2D(Collider2D other) 
 	{	//Number of spawned particles and prefab spawn
 		int			dust = 50;
 		int			star = 10;
 		//If the projectile hits asteroids, provide the impact animation
-		if((temp.gameObject.tag == "Destructible") || (temp.gameObject.tag == "asteroidParticle")) {
+		if((other.gameObject.tag == "Destructible") || (other.gameObject.tag == "asteroidParticle")) {
 			while(dust >= 0) { Instantiate(weaponDust, transform.position,
 							 Quaternion.Euler(0, 0, (transform.rotation.z * 180 + UnityEngine.Random.Range(-25f, 25f))) );
 				dust--;
