@@ -110,7 +110,7 @@ public class particleDestroy : MonoBehaviour
         if(spread == 0)
         while(smallParticleCount >= 0)
             {
-                random = (int) UnityEngine.Random.Range(1,3);
+                random = UnityEngine.Random.Range(1,3);
                 smallParticleCount = smallParticleCount - 1;
                 if(random < 1)
                     Instantiate(smallParticle1, this.transform.position,Quaternion.Euler(0,0,UnityEngine.Random.Range(0,360)));
@@ -124,7 +124,7 @@ public class particleDestroy : MonoBehaviour
         else
         while(smallParticleCount >= 0)
             {
-                random = (int) UnityEngine.Random.Range(1,3);
+                random = UnityEngine.Random.Range(1,3);
                 smallParticleCount = smallParticleCount - 1;
                 if(random < 1)
                     Instantiate(smallParticle1, this.transform.position,Quaternion.Euler(0,0,direction.rotation.z*180+UnityEngine.Random.Range(-spread,spread)));
@@ -143,7 +143,7 @@ public class particleDestroy : MonoBehaviour
         if(spread == 0)
         while(mediumParticleCount >= 0)
             {
-                random = (int) UnityEngine.Random.Range(1,3);
+                random = UnityEngine.Random.Range(1,3);
                 mediumParticleCount = mediumParticleCount - 1;
                 if(random < 1)
                     Instantiate(particle1, this.transform.position,Quaternion.Euler(0,0,UnityEngine.Random.Range(0,360)));
@@ -157,7 +157,7 @@ public class particleDestroy : MonoBehaviour
         else
         while(mediumParticleCount >= 0)
             {
-                random = (int) UnityEngine.Random.Range(1,3);
+                random = UnityEngine.Random.Range(1,3);
                 mediumParticleCount = mediumParticleCount - 1;
                 if(random < 1)
                     Instantiate(particle1, this.transform.position,Quaternion.Euler(0,0,direction.rotation.z*180+UnityEngine.Random.Range(-spread,spread)));
@@ -175,7 +175,7 @@ public class particleDestroy : MonoBehaviour
         if(spread == 0)
         while(largeParticleCount >= 0)
             {
-                random = (int) UnityEngine.Random.Range(1,3);
+                random = UnityEngine.Random.Range(1,3);
                 largeParticleCount = largeParticleCount - 1;
                 if(random < 1)
                     Instantiate(largeParticle1, this.transform.position,Quaternion.Euler(0,0,UnityEngine.Random.Range(0,360)));
@@ -189,7 +189,7 @@ public class particleDestroy : MonoBehaviour
         else
         while(largeParticleCount >= 0)
             {
-                random = (int) UnityEngine.Random.Range(1,3);
+                random = UnityEngine.Random.Range(1,3);
                 largeParticleCount = largeParticleCount - 1;
                 if(random < 1)
                     Instantiate(largeParticle1, this.transform.position,Quaternion.Euler(0,0,direction.rotation.z*180+UnityEngine.Random.Range(-spread,spread)));

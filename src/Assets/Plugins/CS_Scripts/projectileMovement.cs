@@ -28,7 +28,7 @@ public class projectileMovement : MonoBehaviour
 	{	//Grab the starting rotation of the projectile and the object is a life is set, of >0, delete the object after the life time
 		rotation = transform.rotation.z;
 		if(Life > 0) {
-			Destroy((UnityEngine.Object) gameObject, Life);
+			Destroy(gameObject, Life);
 		}
 	}
 	
@@ -49,7 +49,7 @@ public class projectileMovement : MonoBehaviour
 			rotationDifference = (int)Mathf.Abs((rotation * 180) -(playerRotation * 180));
 			
 			if(rotationDifference > 180) {
-				rotationDifference = (int)(360 - rotationDifference);
+				rotationDifference = 360 - rotationDifference;
 			}
 		}
 
