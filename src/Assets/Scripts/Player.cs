@@ -31,9 +31,6 @@ public class Player : MonoBehaviour
     public void Update()
     {
         speedVector = TempRB.velocity;
-
-        Quaternion rotation = Quaternion.Euler(0, 0, 4);
-        Quaternion rotation2 = Quaternion.Euler(0, 0, -4);
     }
     public void OnTriggerEnter2D(Collider2D other)
     {
@@ -66,9 +63,6 @@ public class Player : MonoBehaviour
 	//Displays the ore count on screen
 	public void OnGUI()
     {
-        GUI texts = null;
-        int x = (int) this.transform.position.x;
-        int y = (int) this.transform.position.y;
         if(Copper < 10)
             GUI.Label(new Rect(468, 534, 468, 534), "0"+Copper);
         if(Copper >= 10)
