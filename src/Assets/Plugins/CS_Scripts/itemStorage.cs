@@ -19,7 +19,7 @@ public class itemStorage : MonoBehaviour
 		missileEquip = 0;
 		
 		//init the array to be empty
-		while(x <= 7) {
+		while(x < itemArray.Length) {
 			itemArray[x] = 0;
 			x = (x + 1);
 		}
