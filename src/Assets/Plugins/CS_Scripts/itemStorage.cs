@@ -27,17 +27,17 @@ public class itemStorage : MonoBehaviour
 
 	public virtual int openSlot() 
 	{	int x = 0;
-        int temp = 0;
-		int loop = 0;
+        int slot = 0;
+		int found = 0;
 		
 		//Find the first empty slot in the inventory
-		while((x < itemArray.Length) && loop == 0) {
+		while((x < itemArray.Length) && found == 0) {
 			if(itemArray[x] == 0) {
-                temp = x;
-                loop = 1;
+                slot = x;
+                found = 1;
             }
             x++;
 		}
-		return temp;
+		return slot;
 	}
 }

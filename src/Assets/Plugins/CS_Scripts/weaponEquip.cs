@@ -20,44 +20,44 @@ public class weaponEquip : MonoBehaviour
 	
 	public virtual void Start() 
 	{	int x = 0;
-		int loop = 0;
+		int found = 0;
 		//At start set the actual object in the game at the corresponding location in the storage array to "taken" in the itemStorage array
 		while(x < storage.Length) {
-			if((transform.position == storage[x].transform.position) && (loop == 0)) {
+			if((transform.position == storage[x].transform.position) && (found == 0)) {
 				itemStorage.itemArray[x] = 1;
-				loop = 1;
+				found = 1;
 			}
 			x++;
 		}
 	}
 	
 	public virtual void OnMouseDown() 
-	{	int a = 0;
-		int loop = 0, loop2 = 0;
+	{	int typeEquipped = 0;
+		int slot = 0, found = 0;
 		//If the weapon is dropped in storage, assume you want to equip it
 		if(gameObject.tag == "Energy") {
-			a = itemStorage.energyEquip;
+			typeEquipped = itemStorage.energyEquip;
 		}
 		if(gameObject.tag == "Missile") {
-			a = itemStorage.missileEquip;
+			typeEquipped = itemStorage.missileEquip;
 		}
-		if(a == 0) {
-			while((loop < itemStorage.itemArray.Length) && loop2 == 0) {
-				if(transform.position == storage[loop].transform.position) { 
+		if(typeEquipped == 0) {
+			while((slot < itemStorage.itemArray.Length) && found == 0) {
+				if(transform.position == storage[slot].transform.position) { 
 					setWeapon();
-					itemStorage.itemArray[loop] = 0;
-					loop2 = 1;
+					itemStorage.itemArray[slot] = 0;
+					found = 1;
 				}
-				loop++;
+				slot++;
 			}
 			//Move the model back into the equip area, set the weapon properties and spawn properties
 			transform.position = weaponSpawnLocation.transform.position;
 			equipped = 1;
 			
-		}else if((a == 1) && (equipped == 1)){	//If the weapon is dropped back into the InventorySlot/Equip slot, put it back into inventory and set it to move
-			loop = bottomGUI.GetComponent<itemStorage>().openSlot();
-			transform.position = storage[loop].transform.position;
-			itemStorage.itemArray[loop] = 1;
+		}else if((typeEquipped == 1) && (equipped == 1)){	//If the weapon is dropped back into the InventorySlot/Equip slot, put it back into inventory and set it to move
+			slot = bottomGUI.GetComponent<itemStorage>().openSlot();
+			transform.position = storage[slot].transform.position;
+			itemStorage.itemArray[slot] = 1;
 			//Remove the weapon from equip so it will set the new inventory states as required by new weaponArray's
 			if(gameObject.tag == "Energy") {
 				itemStorage.energyEquip = 0;
